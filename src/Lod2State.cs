@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[System.Serializable]
+public enum Lod2State
+{
+    START,
+    MAINMENU,
+    PLAY,
+    RANKING,
+    HELP1,
+    HELP2,
+    HELP3,
+    CREDITS,
+    PAUSE,
+    EXIT,
+    MULTIPLAYEREND,
+    SINGLEPLAYEREND,
+    INGAME,
+}

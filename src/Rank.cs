@@ -1,0 +1,101 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using System.Collections;
+using Boo.Lang;
+
+/// <summary>
+/// One ranking entry; the static fields hold the shared ranking, which is loaded at most once until
+/// AddRank clears it.
+/// </summary>
+[System.Serializable]
+public class Rank : IComparable
+{
+    public static UnityScript.Lang.Array rankArray;
+    public static bool rankLoading;
+    public static bool addRankWaiting;
+    public string name;
+    public int playerPoints;
+    public int aiPoints;
+    public Rank(string name, int playerPoints, int aiPoints)
+    {
+        this.name = name;
+        this.playerPoints = playerPoints;
+        this.aiPoints = aiPoints;
+    }
+    public static System.Collections.IEnumerator LoadRanking()
+    {
+        // Skips the request when a ranking is already cached or a load is already in progress.
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rankArray, null) && !rankLoading)
+        {
+            rankLoading = true;
+            UnityEngine.WWW www = new UnityEngine.WWW((("http://scores.example/public/unity?m=json") as string));
+            yield return www;
+            rankArray = GetRanking(www.text);
+            rankLoading = false;
+        }
+    }
+    public static UnityScript.Lang.Array GetRanking(string str)
+    {
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rankArray, null)) rankArray = new UnityScript.Lang.Array();
+        ((System.Collections.CollectionBase)rankArray).Clear();
+        string[] fields;
+        Rank rank;
+        // Each row has the form name|playerPoints|aiPoints; empty rows are skipped, and a row with
+        // too few fields or non-numeric points throws.
+        string[] rows = str.Split("\n"[0]);
+        for (int i = 0; i < rows.Length; i++)
+        {
+            string row = rows[i];
+            if (row == null || row.Length == 0)
+            {
+                continue;
+            }
+            fields = row.Split("|"[0]);
+            rank = new Rank(fields[0], int.Parse(fields[1]), int.Parse(fields[2]));
+            rankArray.Add((object)rank);
+            // Keeps only the first 20 entries.
+            if (rankArray.length >= 20)
+            {
+                break;
+            }
+        }
+        return rankArray;
+    }
+    public static System.Collections.IEnumerator AddRank(Rank rank)
+    {
+        addRankWaiting = true;
+        UnityEngine.Debug.Log("antes do www" as object);
+        string escapedName = rank.name == null ? rank.name : UnityEngine.WWW.EscapeURL(rank.name);
+        UnityEngine.WWW www = new UnityEngine.WWW(((Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://scores.example/public/unity?m=add&name=", escapedName), "&points="), (object)rank.playerPoints), "&aiPoints="), (object)rank.aiPoints))));
+        UnityEngine.Debug.Log("antes do yield" as object);
+        yield return www;
+        UnityEngine.Debug.Log("depois do yield" as object);
+        addRankWaiting = false;
+        // Clears the cache so that the next LoadRanking fetches the list including the new entry.
+        rankArray = null;
+    }
+    public virtual int CompareTo(object obj)
+    {
+        int rtno;
+        if (obj is Rank)
+        {
+            Rank r2 = (Rank)obj;
+            // Orders entries by player margin, highest first; the subtraction is checked, so
+            // extreme values throw instead of wrapping.
+            rtno = checked(r2.playerPoints - r2.aiPoints - (playerPoints - aiPoints));
+        }
+        else
+        {
+            rtno = 0;
+        }
+        return rtno;
+    }
+    public override string ToString()
+    {
+        return ((object)("Rank(" + (name + ("," + (playerPoints + ("x" + (aiPoints + ")"))))))) as string;
+    }
+    public virtual void Main()
+    {
+    }
+}
