@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public override string ToString() { return string.Format("({0:0.##}, {1:0.##})", x, y); }
 	}
 
 	public struct Vector3
@@ -51,8 +50,8 @@ namespace UnityEngine
 		public static Quaternion LookRotation(Vector3 forward)
 		{
 			Vector3 f = forward.normalized;
-			Vector3 right = Vector3.Cross(new Vector3(0, 1, 0), f).normalized;
 			if (f.magnitude == 0) return identity;
+			Vector3 right = Vector3.Cross(new Vector3(0, 1, 0), f).normalized;
 			if (right.magnitude == 0) right = new Vector3(1, 0, 0);
 			Vector3 up = Vector3.Cross(f, right);
 			var m = new System.Numerics.Matrix4x4(right.x, right.y, right.z, 0, up.x, up.y, up.z, 0, f.x, f.y, f.z, 0, 0, 0, 0, 1);
@@ -62,7 +61,6 @@ namespace UnityEngine
 		{
 			return new Quaternion(System.Numerics.Quaternion.Slerp(a.q, b.q, Math.Clamp(t, 0f, 1f)));
 		}
-		public override string ToString() { return string.Format("({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", q.X, q.Y, q.Z, q.W); }
 	}
 
 	public struct Color
