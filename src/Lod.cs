@@ -268,8 +268,9 @@ public class Lod : MonoBehaviour
 		}
 		Rect listRect = new Rect((float)(Screen.width / 2 - listWidth / 2 - margin / 2), (float)(margin * 3 + buttonHeight + margin - margin / 2), (float)(listWidth + margin), (float)(listHeight + margin));
 		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { listRect, null }, typeof(MonoBehaviour));
-		// The outer box is padded by margin/2 on each side. Shifting the area down by the same
-		// amount centres the scroll view inside it.
+		// The outer box is padded by margin/2 on each side. Shifting the area right and down by the
+		// same amount centres the scroll view inside it.
+		listRect.x += (float)(margin / 2);
 		listRect.y += (float)(margin / 2);
 		GUILayout.BeginArea(listRect);
 		this.scrollPosition = GUILayout.BeginScrollView(this.scrollPosition, new GUILayoutOption[]

@@ -237,9 +237,9 @@ public class PlayerInputIA : MonoBehaviour
     }
     public virtual float netY()
     {
-        // Height of the net top: the floor y, plus the net centre y, plus half the scaled collider
-        // height.
-        return this.fieldY() + player.ball.net.transform.position.y + player.ball.net.size.y * player.ball.net.transform.localScale.y / 2;
+        // Height of the net top: the net centre y (a world height, like the floor's), plus half the
+        // scaled collider height.
+        return player.ball.net.transform.position.y + player.ball.net.size.y * player.ball.net.transform.localScale.y / 2;
     }
     public virtual bool isAtPosX(object targetx, object dif)
     {

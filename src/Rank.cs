@@ -5,8 +5,8 @@ using System.Collections;
 using Boo.Lang;
 
 /// <summary>
-/// One ranking entry; the static fields hold the shared ranking, which is loaded at most once until
-/// AddRank clears it.
+/// One ranking entry; the static fields hold the shared ranking, which is kept once a request for it
+/// succeeds, until AddRank clears it.
 /// </summary>
 [System.Serializable]
 public class Rank : IComparable
@@ -31,7 +31,8 @@ public class Rank : IComparable
             rankLoading = true;
             UnityEngine.WWW www = new UnityEngine.WWW((("http://scores.example/public/unity?m=json") as string));
             yield return www;
-            rankArray = GetRanking(www.text);
+            // A failed request leaves the ranking unloaded, so that the ranking screen asks again.
+            if (www.error == null) rankArray = GetRanking(www.text);
             rankLoading = false;
         }
     }

@@ -29,7 +29,7 @@ public class SmoothFollow2 : MonoBehaviour
             this.transform.rotation = UnityEngine.Quaternion.Slerp(rotation, dest_rotation, UnityEngine.Time.deltaTime * rotationDamping);
             // The blend factor is deltaTime times damping; at 60 fps with damping 3 it is about
             // 0.05 of the remaining gap per frame.
-            this.transform.position = UnityEngine.Vector3.Slerp(position, destination, UnityEngine.Time.deltaTime * translateDamping);
+            this.transform.position = UnityEngine.Vector3.Lerp(position, destination, UnityEngine.Time.deltaTime * translateDamping);
         }
     }
     public virtual void Main()

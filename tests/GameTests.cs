@@ -234,6 +234,14 @@ public class GameTests : Scene
 		Assert.True(Drawn(stored), string.Join("\n", GUI.drawn));
 		Click(500, 540);
 		Assert.Equal(Lod2State.MAINMENU, Hud.state);
+		System.Net.IWebProxy proxy = System.Net.Http.HttpClient.DefaultProxy;
+		System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:1");
+		Click(400, 240);
+		Run("frames 1");
+		System.Net.Http.HttpClient.DefaultProxy = proxy;
+		Assert.True(Drawn("Loading Ranking..."), string.Join("\n", GUI.drawn));
+		Run("frames 2");
+		Assert.True(Drawn(stored), string.Join("\n", GUI.drawn));
 	}
 
 	[Fact]

@@ -25,18 +25,8 @@ namespace UnityEngine
 		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 
-		/// <summary>Turns a toward b by the fraction t (0 to 1) of the angle between them, and blends their lengths.</summary>
-		public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
-		{
-			t = Math.Clamp(t, 0f, 1f);
-			float la = a.magnitude, lb = b.magnitude;
-			Vector3 na = a.normalized, nb = b.normalized;
-			float dot = Math.Clamp(Dot(na, nb), -1f, 1f);
-			Vector3 across = (nb - na * dot).normalized;
-			if (la == 0 || lb == 0 || across.magnitude == 0) return a + (b - a) * t;
-			float angle = MathF.Acos(dot) * t;
-			return (na * MathF.Cos(angle) + across * MathF.Sin(angle)) * (la + (lb - la) * t);
-		}
+		/// <summary>The point the fraction t (0 to 1) of the way from a to b.</summary>
+		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Math.Clamp(t, 0f, 1f); }
 		public override string ToString() { return string.Format("({0:0.##}, {1:0.##}, {2:0.##})", x, y, z); }
 	}
 

@@ -159,17 +159,21 @@ namespace UnityEngine
 		public void ClearParticles() { }
 	}
 
-	/// <summary>An HTTP GET, made in the constructor; a failed request leaves text empty.</summary>
+	/// <summary>An HTTP GET, made in the constructor through HttpClient.DefaultProxy as it is then; a failed request
+	/// leaves text empty and says why in error (null on success).</summary>
 	public class WWW
 	{
-		static readonly HttpClient client = new HttpClient();
 		public string text = string.Empty;
+		public string error;
 
 		public WWW(string url)
 		{
-			try { text = client.GetStringAsync(url).GetAwaiter().GetResult(); }
-			catch (HttpRequestException) { }
-			catch (TaskCanceledException) { }
+			using (HttpClient client = new HttpClient())
+			{
+				try { text = client.GetStringAsync(url).GetAwaiter().GetResult(); }
+				catch (HttpRequestException e) { error = e.Message; }
+				catch (TaskCanceledException e) { error = e.Message; }
+			}
 		}
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
 	}
