@@ -32,7 +32,7 @@ public class PlayerInputIA : MonoBehaviour
     {
         // Freezes game time when this component wakes; some other code has to restore timeScale,
         // or nothing moves.
-        UnityEngine.Time.timeScale = ((float)0);
+        UnityEngine.Time.timeScale = 0;
     }
     public virtual void Start()
     {
@@ -46,10 +46,10 @@ public class PlayerInputIA : MonoBehaviour
         {
             case PlayerSide.LEFT:
             {
-                player.keyL = UnityEngine.Input.GetKey(((UnityEngine.KeyCode)UnityEngine.KeyCode.A));
-                player.keyR = UnityEngine.Input.GetKey(((UnityEngine.KeyCode)UnityEngine.KeyCode.D));
-                player.keyU = UnityEngine.Input.GetKey(((UnityEngine.KeyCode)UnityEngine.KeyCode.W));
-                player.keyD = UnityEngine.Input.GetKey(((UnityEngine.KeyCode)UnityEngine.KeyCode.S));
+                player.keyL = UnityEngine.Input.GetKey(UnityEngine.KeyCode.A);
+                player.keyR = UnityEngine.Input.GetKey(UnityEngine.KeyCode.D);
+                player.keyU = UnityEngine.Input.GetKey(UnityEngine.KeyCode.W);
+                player.keyD = UnityEngine.Input.GetKey(UnityEngine.KeyCode.S);
                 break;
             }
             case PlayerSide.RIGHT:
@@ -233,7 +233,7 @@ public class PlayerInputIA : MonoBehaviour
     }
     public virtual float jumpVel()
     {
-        return 4.2f;
+        return Player.JUMP_VEL;
     }
     public virtual float netY()
     {
@@ -241,21 +241,15 @@ public class PlayerInputIA : MonoBehaviour
         // scaled collider height.
         return player.ball.net.transform.position.y + player.ball.net.size.y * player.ball.net.transform.localScale.y / 2;
     }
-    public virtual bool isAtPosX(object targetx, object dif)
+    public virtual bool isAtPosX(float targetx, float dif)
     {
-        global::System.Object value;
-        value = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", this.posx(), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", targetx, dif));
-        if (Boo.Lang.Runtime.RuntimeServices.ToBool(value))
-        {
-            value = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", this.posx(), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", targetx, dif));
-        }
-        return Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(value);
+        return this.posx() >= targetx - dif && this.posx() <= targetx + dif;
     }
-    public virtual void tryMoveTo(object targetx, object dif)
+    public virtual void tryMoveTo(float targetx, float dif)
     {
         if (!this.isAtPosX(targetx, dif))
         {
-            this.moveto(((float)Boo.Lang.Runtime.RuntimeServices.UnboxSingle(((object)targetx))));
+            this.moveto(targetx);
         }
     }
     /// <summary>
@@ -263,20 +257,19 @@ public class PlayerInputIA : MonoBehaviour
     /// </summary>
     private float headYonFloor()
     {
-        return this.fieldY() + this.bodyRadius() + this.abs(((object)(this.posy() - this.bodyy())));
+        return this.fieldY() + this.bodyRadius() + this.abs(this.posy() - this.bodyy());
     }
     public virtual void OnOpponentServe()
     {
-        this.tryMoveTo(((object)((-this.fieldWidth() / 3))), ((object)dif));
+        this.tryMoveTo(-this.fieldWidth() / 3, dif);
     }
     public virtual void OnServe()
     {
-        float bx;
-        bx = this.ballx() - this.headRadius();
+        float bx = this.ballx() - this.headRadius();
         bx += UnityEngine.Random.Range(-error, error);
-        if (!this.isAtPosX(((object)bx), ((object)dif)))
+        if (!this.isAtPosX(bx, dif))
         {
-            this.moveto(((float)bx));
+            this.moveto(bx);
         } else
         {
             this.jump();
@@ -292,8 +285,8 @@ public class PlayerInputIA : MonoBehaviour
         collisionBallY = maxJump;
         // The later root is the ball's descending pass through the peak height; if the peak is out
         // of the ball's reach the square root is NaN.
-        collisionTime = this.maxArray(((float[])(this.fromVgetT(((float)collisionBallY), ((float)this.bally()), ((float)this.ballvy()), ((float)this.g())) as float[])));
-        collisionBallX = this.fromHgetX(((float)this.ballx()), ((float)this.ballvx()), ((float)collisionTime));
+        collisionTime = this.maxArray(this.fromVgetT(collisionBallY, this.bally(), this.ballvy(), this.g()));
+        collisionBallX = this.fromHgetX(this.ballx(), this.ballvx(), collisionTime);
         limitX = -this.fieldWidth() / 2 + this.ballRadius();
         if (!(collisionBallX >= limitX))
         {
@@ -304,12 +297,12 @@ public class PlayerInputIA : MonoBehaviour
         ballYonNet = this.netY() + this.ballRadius() * 2;
         // This is the upward speed a ball needs after the hit to rise from the contact height to
         // one ball diameter above the net.
-        collisionBallVY = this.fromVgetV0(((float)ballYonNet), ((float)collisionBallY), ((float)this.g()));
+        collisionBallVY = this.fromVgetV0(ballYonNet, collisionBallY, this.g());
         // Dividing by 5.75, the normal pass speed, turns that vertical speed into a hit angle.
-        theta = this.asin(collisionBallVY / 5.75f);
+        theta = this.asin(collisionBallVY / Ball.MAX_VEL);
         playerX = collisionBallX - this.cos(theta) * (this.headRadius() + this.ballRadius()) * 2 / 3;
-        playerY = collisionBallY - collisionBallVY / 5.75f * (this.headRadius() + this.ballRadius());
-        jumpTimeToCollide = this.minArray(((float[])(this.fromVgetT(((float)playerY), ((float)this.headYonFloor()), ((float)this.jumpVel()), ((float)this.g())) as float[])));
+        playerY = collisionBallY - collisionBallVY / Ball.MAX_VEL * (this.headRadius() + this.ballRadius());
+        jumpTimeToCollide = this.minArray(this.fromVgetT(playerY, this.headYonFloor(), this.jumpVel(), this.g()));
         if (collisionBallX >= 0 || !(collisionBallX >= -this.fieldWidth() / 2))
         {
             this.OnOpponentServe();
@@ -320,10 +313,10 @@ public class PlayerInputIA : MonoBehaviour
             {
                 playerX = -this.fieldWidth() / 2 + this.bodyRadius() * 1.5f;
             }
-            this.tryMoveTo(((object)playerX), ((object)dif));
+            this.tryMoveTo(playerX, dif);
             // The AI jumps only when its jump's arrival time is within difTime (0.2 s) of the
             // ball's arrival.
-            if (!(this.abs(((object)(jumpTimeToCollide - collisionTime))) >= difTime))
+            if (!(this.abs(jumpTimeToCollide - collisionTime) >= difTime))
             {
                 this.jump();
             }
@@ -331,7 +324,7 @@ public class PlayerInputIA : MonoBehaviour
     }
     private float fromVgetV0(float smax, float s0, float g)
     {
-        return -g * this.sqrt(((object)((smax - s0) / (-g / 2))));
+        return -g * this.sqrt((smax - s0) / (-g / 2));
     }
     private float fromHgetX(float s0, float v, float t)
     {
@@ -343,27 +336,26 @@ public class PlayerInputIA : MonoBehaviour
     /// </summary>
     private float[] fromVgetT(float s, float s0, float v0, float g)
     {
-        float delta;
-        delta = this.sqrt(((object)(this.pow2(((object)v0)) - 2 * g * (s0 - s))));
+        float delta = this.sqrt(this.pow2(v0) - 2 * g * (s0 - s));
         return new float[]{(-v0 + delta) / g, (-v0 - delta) / g};
     }
     private float fromVgetMaxY(float s0, float v0, float g)
     {
         // The peak of the jump is reached at t = -v0/g; with v0 = 4.2 and g = -9.81 the rise is
         // about 0.9 above s0.
-        return s0 + v0 * (-v0 / g) + g * this.pow2(((object)(-v0 / g))) / 2;
+        return s0 + v0 * (-v0 / g) + g * this.pow2(-v0 / g) / 2;
     }
-    private float pow2(object a)
+    private float pow2(float a)
     {
-        return ((float)Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", a, a)));
+        return a * a;
     }
-    private float sqrt(object a)
+    private float sqrt(float a)
     {
-        return UnityEngine.Mathf.Sqrt(((float)Boo.Lang.Runtime.RuntimeServices.UnboxSingle(((object)a))));
+        return UnityEngine.Mathf.Sqrt(a);
     }
-    private float abs(object a)
+    private float abs(float a)
     {
-        return ((float)Boo.Lang.Runtime.RuntimeServices.UnboxSingle(((object)Boo.Lang.Runtime.RuntimeServices.Invoke(typeof(UnityEngine.Mathf), "Abs", new object[]{a}))));
+        return UnityEngine.Mathf.Abs(a);
     }
     /// <summary>
     /// Assumes a non-empty array; index 0 throws otherwise. Any NaN root never replaces the current
@@ -371,8 +363,7 @@ public class PlayerInputIA : MonoBehaviour
     /// </summary>
     private float maxArray(float[] array)
     {
-        float max;
-        max = array[0];
+        float max = array[0];
         for (int i = 0; i < array.Length; i++)
         {
             float n = array[i];
@@ -385,8 +376,7 @@ public class PlayerInputIA : MonoBehaviour
     }
     private float minArray(float[] array)
     {
-        float min;
-        min = array[0];
+        float min = array[0];
         for (int i = 0; i < array.Length; i++)
         {
             float n = array[i];
