@@ -26,10 +26,10 @@ public class Rank : IComparable
     public static System.Collections.IEnumerator LoadRanking()
     {
         // Skips the request when a ranking is already cached or a load is already in progress.
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rankArray, null) && !rankLoading)
+        if (rankArray == null && !rankLoading)
         {
             rankLoading = true;
-            UnityEngine.WWW www = new UnityEngine.WWW((("http://scores.example/public/unity?m=json") as string));
+            UnityEngine.WWW www = new UnityEngine.WWW("http://scores.example/public/unity?m=json");
             yield return www;
             // A failed request leaves the ranking unloaded, so that the ranking screen asks again.
             if (www.error == null) rankArray = GetRanking(www.text);
@@ -38,13 +38,11 @@ public class Rank : IComparable
     }
     public static UnityScript.Lang.Array GetRanking(string str)
     {
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rankArray, null)) rankArray = new UnityScript.Lang.Array();
-        ((System.Collections.CollectionBase)rankArray).Clear();
-        string[] fields;
-        Rank rank;
+        if (rankArray == null) rankArray = new UnityScript.Lang.Array();
+        rankArray.Clear();
         // Each row has the form name|playerPoints|aiPoints; empty rows are skipped, and a row with
         // too few fields or non-numeric points throws.
-        string[] rows = str.Split("\n"[0]);
+        string[] rows = str.Split('\n');
         for (int i = 0; i < rows.Length; i++)
         {
             string row = rows[i];
@@ -52,9 +50,9 @@ public class Rank : IComparable
             {
                 continue;
             }
-            fields = row.Split("|"[0]);
-            rank = new Rank(fields[0], int.Parse(fields[1]), int.Parse(fields[2]));
-            rankArray.Add((object)rank);
+            string[] fields = row.Split('|');
+            Rank rank = new Rank(fields[0], int.Parse(fields[1]), int.Parse(fields[2]));
+            rankArray.Add(rank);
             // Keeps only the first 20 entries.
             if (rankArray.length >= 20)
             {
@@ -66,12 +64,12 @@ public class Rank : IComparable
     public static System.Collections.IEnumerator AddRank(Rank rank)
     {
         addRankWaiting = true;
-        UnityEngine.Debug.Log("antes do www" as object);
+        UnityEngine.Debug.Log("antes do www");
         string escapedName = rank.name == null ? rank.name : UnityEngine.WWW.EscapeURL(rank.name);
-        UnityEngine.WWW www = new UnityEngine.WWW(((Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://scores.example/public/unity?m=add&name=", escapedName), "&points="), (object)rank.playerPoints), "&aiPoints="), (object)rank.aiPoints))));
-        UnityEngine.Debug.Log("antes do yield" as object);
+        UnityEngine.WWW www = new UnityEngine.WWW("http://scores.example/public/unity?m=add&name=" + escapedName + "&points=" + rank.playerPoints + "&aiPoints=" + rank.aiPoints);
+        UnityEngine.Debug.Log("antes do yield");
         yield return www;
-        UnityEngine.Debug.Log("depois do yield" as object);
+        UnityEngine.Debug.Log("depois do yield");
         addRankWaiting = false;
         // Clears the cache so that the next LoadRanking fetches the list including the new entry.
         rankArray = null;
@@ -94,7 +92,7 @@ public class Rank : IComparable
     }
     public override string ToString()
     {
-        return ((object)("Rank(" + (name + ("," + (playerPoints + ("x" + (aiPoints + ")"))))))) as string;
+        return "Rank(" + name + "," + playerPoints + "x" + aiPoints + ")";
     }
     public virtual void Main()
     {
