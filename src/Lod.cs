@@ -116,15 +116,14 @@ public class Lod : MonoBehaviour
 
 	public virtual void Update()
 	{
-		LodState lodState = this.state;
-		if (lodState == LodState.BEGIN)
+		if (this.state == LodState.BEGIN)
 		{
 			if (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Return))
 			{
 				this.state = LodState.INGAME;
 			}
 		}
-		else if (lodState == LodState.INGAME)
+		else if (this.state == LodState.INGAME)
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))
 			{
@@ -135,21 +134,21 @@ public class Lod : MonoBehaviour
 				this.muteMusic = !this.muteMusic;
 			}
 		}
-		else if (lodState == LodState.PAUSE)
+		else if (this.state == LodState.PAUSE)
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))
 			{
 				this.state = LodState.INGAME;
 			}
 		}
-		else if (lodState == LodState.HELP)
+		else if (this.state == LodState.HELP)
 		{
 			if (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Return))
 			{
 				this.state = LodState.BEGIN;
 			}
 		}
-		else if (lodState == LodState.WIN)
+		else if (this.state == LodState.WIN)
 		{
 			// Enter or Esc on the result screen starts a new match straight away. This matches the
 			// PLAY AGAIN button.
@@ -161,7 +160,7 @@ public class Lod : MonoBehaviour
 				this.state = LodState.INGAME;
 			}
 		}
-		else if (lodState == LodState.RANKING && (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Return)))
+		else if (this.state == LodState.RANKING && (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Return)))
 		{
 			this.state = LodState.BEGIN;
 		}
@@ -181,43 +180,41 @@ public class Lod : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		Lod lod = this;
-		LodState lodState = this.state;
-		if (lodState == LodState.BEGIN)
+		if (this.state == LodState.BEGIN)
 		{
 			Time.timeScale = 0f;
-			lod.BeginLod();
+			this.BeginLod();
 			return;
 		}
-		if (lodState == LodState.INGAME)
+		if (this.state == LodState.INGAME)
 		{
 			Time.timeScale = 1f;
-			lod.InGameLod();
-			lod.SoundLod();
+			this.InGameLod();
+			this.SoundLod();
 			return;
 		}
-		if (lodState == LodState.PAUSE)
+		if (this.state == LodState.PAUSE)
 		{
 			Time.timeScale = 0f;
-			lod.PauseLod();
+			this.PauseLod();
 			return;
 		}
-		if (lodState == LodState.HELP)
+		if (this.state == LodState.HELP)
 		{
 			Time.timeScale = 0f;
-			lod.HelpLod();
+			this.HelpLod();
 			return;
 		}
-		if (lodState == LodState.WIN)
+		if (this.state == LodState.WIN)
 		{
 			Time.timeScale = 0f;
-			lod.WinLod();
+			this.WinLod();
 			return;
 		}
-		if (lodState == LodState.RANKING)
+		if (this.state == LodState.RANKING)
 		{
 			Time.timeScale = 0f;
-			lod.RankingLod();
+			this.RankingLod();
 			return;
 		}
 	}
@@ -229,19 +226,18 @@ public class Lod : MonoBehaviour
 	/// </summary>
 	public virtual void TurnInteligenceOn(bool value)
 	{
-		bool on = true;
 		if (value != this.inteligenceON)
 		{
-			if (value == on)
+			if (value)
 			{
-				RuntimeServices.SetProperty(((Component)this.playerLeft).GetComponent(typeof(PlayerInputKeyBoard)), "enabled", false);
-				RuntimeServices.SetProperty(((Component)this.playerLeft).GetComponent(typeof(PlayerInputIA)), "enabled", true);
+				this.playerLeft.GetComponent<PlayerInputKeyBoard>().enabled = false;
+				this.playerLeft.GetComponent<PlayerInputIA>().enabled = true;
 				this.inteligenceON = true;
 			}
 			else
 			{
-				RuntimeServices.SetProperty(((Component)this.playerLeft).GetComponent(typeof(PlayerInputKeyBoard)), "enabled", true);
-				RuntimeServices.SetProperty(((Component)this.playerLeft).GetComponent(typeof(PlayerInputIA)), "enabled", false);
+				this.playerLeft.GetComponent<PlayerInputKeyBoard>().enabled = true;
+				this.playerLeft.GetComponent<PlayerInputIA>().enabled = false;
 				this.inteligenceON = false;
 			}
 			this.playerLeft.ResetAll();
@@ -261,28 +257,24 @@ public class Lod : MonoBehaviour
 		int buttonHeight = 25;
 		int listWidth = 400;
 		int listHeight = 300;
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { new Rect((float)margin, (float)margin, (float)(Screen.width - 2 * margin), (float)(Screen.height - 2 * margin)), null }, typeof(MonoBehaviour));
+		GUI.Box(new Rect(margin, margin, Screen.width - 2 * margin, Screen.height - 2 * margin), string.Empty);
 		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(margin * 3), (float)buttonWidth, (float)buttonHeight), "BACK"))
 		{
 			this.state = LodState.BEGIN;
 		}
 		Rect listRect = new Rect((float)(Screen.width / 2 - listWidth / 2 - margin / 2), (float)(margin * 3 + buttonHeight + margin - margin / 2), (float)(listWidth + margin), (float)(listHeight + margin));
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { listRect, null }, typeof(MonoBehaviour));
+		GUI.Box(listRect, string.Empty);
 		// The outer box is padded by margin/2 on each side. Shifting the area right and down by the
 		// same amount centres the scroll view inside it.
 		listRect.x += (float)(margin / 2);
 		listRect.y += (float)(margin / 2);
 		GUILayout.BeginArea(listRect);
-		this.scrollPosition = GUILayout.BeginScrollView(this.scrollPosition, new GUILayoutOption[]
-		{
-			GUILayout.Width((float)listWidth),
-			GUILayout.Height((float)listHeight)
-		});
+		this.scrollPosition = GUILayout.BeginScrollView(this.scrollPosition, GUILayout.Width(listWidth), GUILayout.Height(listHeight));
 		if (Rank.rankArray == null)
 		{
-			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+			GUILayout.BeginHorizontal();
 			GUILayout.FlexibleSpace();
-			GUILayout.Label("Loading Ranking...", new GUILayoutOption[0]);
+			GUILayout.Label("Loading Ranking...");
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 		}
@@ -290,9 +282,9 @@ public class Lod : MonoBehaviour
 		{
 			if (Rank.rankArray.length == 0)
 			{
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+				GUILayout.BeginHorizontal();
 				GUILayout.FlexibleSpace();
-				GUILayout.Label("Nobody ranked yet!", new GUILayoutOption[0]);
+				GUILayout.Label("Nobody ranked yet!");
 				GUILayout.FlexibleSpace();
 				GUILayout.EndHorizontal();
 			}
@@ -300,27 +292,13 @@ public class Lod : MonoBehaviour
 			{
 				for (int i = 0; i < Rank.rankArray.length; i++)
 				{
-					object entry = Rank.rankArray[i];
-					GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-					GUILayout.Label(RuntimeServices.op_Addition(string.Empty, (object)(i + 1)), new GUILayoutOption[] { GUILayout.Width(20f) });
+					Rank entry = (Rank)Rank.rankArray[i];
+					GUILayout.BeginHorizontal();
+					GUILayout.Label(string.Empty + (i + 1), GUILayout.Width(20f));
 					GUILayout.FlexibleSpace();
-					UnityRuntimeServices.Invoke(typeof(GUILayout), "Label", new object[]
-					{
-						UnityRuntimeServices.GetProperty(entry, "name"),
-						GUILayout.Width(250f)
-					}, typeof(MonoBehaviour));
+					GUILayout.Label(entry.name, GUILayout.Width(250f));
 					GUILayout.FlexibleSpace();
-					UnityRuntimeServices.Invoke(typeof(GUILayout), "Label", new object[]
-					{
-						RuntimeServices.InvokeBinaryOperator("op_Addition",
-							RuntimeServices.InvokeBinaryOperator("op_Addition",
-								RuntimeServices.InvokeBinaryOperator("op_Addition",
-									string.Empty,
-									UnityRuntimeServices.GetProperty(entry, "playerPoints")),
-								"x"),
-							UnityRuntimeServices.GetProperty(entry, "aiPoints")),
-						GUILayout.Width(50f)
-					}, typeof(MonoBehaviour));
+					GUILayout.Label(string.Empty + entry.playerPoints + "x" + entry.aiPoints, GUILayout.Width(50f));
 					GUILayout.EndHorizontal();
 				}
 			}
@@ -331,16 +309,15 @@ public class Lod : MonoBehaviour
 		// This prevents a second coroutine on every GUI pass.
 		if (Rank.rankArray == null && !Rank.rankLoading)
 		{
-			base.StartCoroutine(Rank.LoadRanking());
+			StartCoroutine(Rank.LoadRanking());
 		}
 	}
 
 	private void WinLod()
 	{
-		Lod lod = this;
-		lod.InGameLod();
+		this.InGameLod();
 		int margin = 10;
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { new Rect((float)margin, (float)margin, (float)(Screen.width - 2 * margin), (float)(Screen.height - 2 * margin)), null }, typeof(MonoBehaviour));
+		GUI.Box(new Rect(margin, margin, Screen.width - 2 * margin, Screen.height - 2 * margin), string.Empty);
 		int buttonWidth = 100;
 		int buttonHeight = 25;
 		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(Screen.height / 2 - buttonHeight / 2) + 0f * (float)buttonHeight, (float)buttonWidth, (float)buttonHeight), "PLAY AGAIN"))
@@ -380,7 +357,7 @@ public class Lod : MonoBehaviour
 				// Tabs are removed and spaces become underscores before the name goes into the
 				// ranking. Rank gets the right player's points first, then the left (AI) points.
 				// The RANKING list shows them as "playerPoints x aiPoints".
-				base.StartCoroutine(Rank.AddRank(new Rank(this.yourName.Replace(" ", "_").Replace("\t", string.Empty), this.playerRight.points, this.playerLeft.points)));
+				StartCoroutine(Rank.AddRank(new Rank(this.yourName.Replace(" ", "_").Replace("\t", string.Empty), this.playerRight.points, this.playerLeft.points)));
 				this.playerLeft.ResetAll();
 				this.playerRight.ResetAll();
 				this.ball.ResetAll();
@@ -405,16 +382,8 @@ public class Lod : MonoBehaviour
 		int buttonHeight = 25;
 		int textWidth = 200;
 		int lineHeight = 15;
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[]
-		{
-			new Rect((float)margin, (float)margin, (float)(Screen.width - 2 * margin), (float)(Screen.height - 2 * margin)),
-			null
-		}, typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[]
-		{
-			new Rect((float)(Screen.width / 2 - textWidth / 2 - textWidth / 4), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 0f * (float)lineHeight, (float)(textWidth + textWidth / 2), (float)(lineHeight * 11)),
-			null
-		}, typeof(MonoBehaviour));
+		GUI.Box(new Rect(margin, margin, Screen.width - 2 * margin, Screen.height - 2 * margin), string.Empty);
+		GUI.Box(new Rect(Screen.width / 2 - textWidth / 2 - textWidth / 4, top - buttonHeight / 2 + 1.5f * buttonHeight + 0f * lineHeight, textWidth + textWidth / 2, lineHeight * 11), string.Empty);
 		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(top - buttonHeight / 2) + 0f * (float)buttonHeight, (float)buttonWidth, (float)buttonHeight), "CONTINUE"))
 		{
 			this.state = LodState.BEGIN;
@@ -430,8 +399,8 @@ public class Lod : MonoBehaviour
 			GUI.Label(new Rect((float)(offsets[i] + Screen.width / 2 - textWidth / 2), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 4f * (float)lineHeight, (float)textWidth, (float)buttonHeight), "                        Down to fire");
 			GUI.Label(new Rect((float)(offsets[i] + Screen.width / 2 - textWidth / 2), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 5f * (float)lineHeight, (float)textWidth, (float)buttonHeight), "      Esc do pause");
 			GUI.Label(new Rect((float)(offsets[i] + Screen.width / 2 - textWidth / 2), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 6f * (float)lineHeight, (float)textWidth, (float)buttonHeight), "      M to switch music");
-			GUI.Label(new Rect((float)(offsets[i] + Screen.width / 2 - textWidth / 2), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 7f * (float)lineHeight, (float)textWidth, (float)buttonHeight), RuntimeServices.op_Addition(RuntimeServices.op_Addition("      ", (object)15), " points per set"));
-			GUI.Label(new Rect((float)(offsets[i] + Screen.width / 2 - textWidth / 2), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 8f * (float)lineHeight, (float)textWidth, (float)buttonHeight), RuntimeServices.op_Addition(RuntimeServices.op_Addition("      ", (object)5), " fires per point"));
+			GUI.Label(new Rect((float)(offsets[i] + Screen.width / 2 - textWidth / 2), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 7f * (float)lineHeight, (float)textWidth, (float)buttonHeight), "      " + Ball.SET_POINTS + " points per set");
+			GUI.Label(new Rect((float)(offsets[i] + Screen.width / 2 - textWidth / 2), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 8f * (float)lineHeight, (float)textWidth, (float)buttonHeight), "      " + Player.MAX_FIRES + " fires per point");
 			GUI.Label(new Rect((float)(offsets[i] + Screen.width / 2 - textWidth / 2), (float)(top - buttonHeight / 2) + 1.5f * (float)buttonHeight + 9f * (float)lineHeight, (float)textWidth, (float)buttonHeight), "      Unlimited fires against AI");
 		}
 	}
@@ -439,14 +408,14 @@ public class Lod : MonoBehaviour
 	private void BeginLod()
 	{
 		int margin = 10;
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { new Rect((float)margin, (float)margin, (float)(Screen.width - 2 * margin), (float)(Screen.height - 2 * margin)), null }, typeof(MonoBehaviour));
+		GUI.Box(new Rect(margin, margin, Screen.width - 2 * margin, Screen.height - 2 * margin), string.Empty);
 		int buttonWidth = 100;
 		int buttonHeight = 25;
 		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(Screen.height / 2 - buttonHeight / 2) + 0f * (float)buttonHeight, (float)buttonWidth, (float)buttonHeight), "START"))
 		{
 			this.state = LodState.INGAME;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(Screen.height / 2 - buttonHeight / 2) + 1.5f * (float)buttonHeight, (float)buttonWidth, (float)buttonHeight), RuntimeServices.op_Addition(RuntimeServices.op_Addition("TURN ", (!this.inteligenceON) ? "ON" : "OFF"), " AI")))
+		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(Screen.height / 2 - buttonHeight / 2) + 1.5f * (float)buttonHeight, (float)buttonWidth, (float)buttonHeight), "TURN " + (!this.inteligenceON ? "ON" : "OFF") + " AI"))
 		{
 			this.TurnInteligenceOn(!this.inteligenceON);
 		}
@@ -458,10 +427,9 @@ public class Lod : MonoBehaviour
 
 	private void PauseLod()
 	{
-		Lod lod = this;
-		lod.InGameLod();
+		this.InGameLod();
 		int margin = 10;
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { new Rect((float)margin, (float)margin, (float)(Screen.width - 2 * margin), (float)(Screen.height - 2 * margin)), null }, typeof(MonoBehaviour));
+		GUI.Box(new Rect(margin, margin, Screen.width - 2 * margin, Screen.height - 2 * margin), string.Empty);
 		int buttonWidth = 100;
 		int buttonHeight = 25;
 		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(Screen.height / 2 - buttonHeight / 2) + 0f * (float)buttonHeight, (float)buttonWidth, (float)buttonHeight), "CONTINUE"))
@@ -484,7 +452,7 @@ public class Lod : MonoBehaviour
 			this.ball.ResetAll();
 			this.state = LodState.BEGIN;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(Screen.height / 2 - buttonHeight / 2) + 4.5f * (float)buttonHeight, (float)buttonWidth, (float)buttonHeight), RuntimeServices.op_Addition(RuntimeServices.op_Addition("TURN ", (!this.inteligenceON) ? "ON" : "OFF"), " AI")))
+		if (GUI.Button(new Rect((float)(Screen.width / 2 - buttonWidth / 2), (float)(Screen.height / 2 - buttonHeight / 2) + 4.5f * (float)buttonHeight, (float)buttonWidth, (float)buttonHeight), "TURN " + (!this.inteligenceON ? "ON" : "OFF") + " AI"))
 		{
 			this.TurnInteligenceOn(!this.inteligenceON);
 		}
@@ -514,10 +482,9 @@ public class Lod : MonoBehaviour
 
 	private void InGameLod()
 	{
-		Lod lod = this;
 		if (!this.inGameOK)
 		{
-			lod.PrepareInGameLod();
+			this.PrepareInGameLod();
 		}
 		int leftPoints = this.playerLeft.points;
 		int rightPoints = this.playerRight.points;
@@ -550,7 +517,7 @@ public class Lod : MonoBehaviour
 		{
 			this.inGame_rectL4 = new Rect[5];
 		}
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { this.inGame_rectL0, null }, typeof(MonoBehaviour));
+		GUI.Box(this.inGame_rectL0, string.Empty);
 		GUI.DrawTexture(this.inGame_rectL1, this.digits[leftTens]);
 		GUI.DrawTexture(this.inGame_rectL2, this.digits[leftUnits]);
 		// Shot icons for the left player appear only when the AI is off. Against the AI the help
@@ -559,7 +526,7 @@ public class Lod : MonoBehaviour
 		{
 			// One icon per remaining shot, 5 - fireCount. For fireCount 2 that is three icons. A
 			// fireCount above 5 draws none.
-			for (int i = 0; i < 5 - this.playerLeft.fireCount; i++)
+			for (int i = 0; i < Player.MAX_FIRES - this.playerLeft.fireCount; i++)
 			{
 				// Icons step 35 pixels apart (30 wide plus a 5 gap). Icon 2 sits at x = 10 + 60 +
 				// 10 = 80.
@@ -577,7 +544,7 @@ public class Lod : MonoBehaviour
 					this.inGame_rectL4[i].width = (float)this.inGame_fireSize;
 					this.inGame_rectL4[i].height = (float)this.inGame_fireSize;
 				}
-				UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { this.inGame_rectL3[i], null }, typeof(MonoBehaviour));
+				GUI.Box(this.inGame_rectL3[i], string.Empty);
 				GUI.DrawTexture(this.inGame_rectL4[i], this.fireTexture);
 			}
 		}
@@ -609,10 +576,10 @@ public class Lod : MonoBehaviour
 		{
 			this.inGame_rectR4 = new Rect[6];
 		}
-		UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { this.inGame_rectR0, null }, typeof(MonoBehaviour));
+		GUI.Box(this.inGame_rectR0, string.Empty);
 		GUI.DrawTexture(this.inGame_rectR1, this.digits[rightTens]);
 		GUI.DrawTexture(this.inGame_rectR2, this.digits[rightUnits]);
-		for (int i = 0; i < 5 - this.playerRight.fireCount; i++)
+		for (int i = 0; i < Player.MAX_FIRES - this.playerRight.fireCount; i++)
 		{
 			// Right icons grow leftward from the box's right edge. With rightX 730 and box width
 			// 60, icon 0 is at 760 and icon 1 at 725.
@@ -630,7 +597,7 @@ public class Lod : MonoBehaviour
 				this.inGame_rectR4[i].width = (float)this.inGame_fireSize;
 				this.inGame_rectR4[i].height = (float)this.inGame_fireSize;
 			}
-			UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { this.inGame_rectR3[i], null }, typeof(MonoBehaviour));
+			GUI.Box(this.inGame_rectR3[i], string.Empty);
 			GUI.DrawTexture(this.inGame_rectR4[i], this.fireTexture);
 		}
 	}

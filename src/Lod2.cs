@@ -208,12 +208,12 @@ public class Lod2 : MonoBehaviour{
 	public virtual void StartMatch(bool inteligence){
 		this.inteligenceON = inteligence;
 		if (this.inteligenceON){
-			RuntimeServices.SetProperty(((MonoBehaviour) ball.playerLeft).GetComponent(typeof(PlayerInputKeyBoard)), "enabled", false);
-			RuntimeServices.SetProperty(((MonoBehaviour) ball.playerLeft).GetComponent(typeof(PlayerInputIA)), "enabled", true);
+			ball.playerLeft.GetComponent<PlayerInputKeyBoard>().enabled = false;
+			ball.playerLeft.GetComponent<PlayerInputIA>().enabled = true;
 		}
 		else{
-			RuntimeServices.SetProperty(((MonoBehaviour) ball.playerLeft).GetComponent(typeof(PlayerInputKeyBoard)), "enabled", true);
-			RuntimeServices.SetProperty(((MonoBehaviour) ball.playerLeft).GetComponent(typeof(PlayerInputIA)), "enabled", false);
+			ball.playerLeft.GetComponent<PlayerInputKeyBoard>().enabled = true;
+			ball.playerLeft.GetComponent<PlayerInputIA>().enabled = false;
 		}
 		// Both players and the ball are reset before the referee sound plays, so a new match
 		// starts at zero.
@@ -239,8 +239,6 @@ public class Lod2 : MonoBehaviour{
 		DrawBeachBallSmall();
 		int beachBallSmallHeight = styleBeachBallSmall.normal.background.height;
 		int youWinTitleHeight = styleYouWinTitle.normal.background.height;
-		int youWinHeight = styleYouWin.normal.background.height;
-		int placarHeight = (stylePlacarRed.normal.background as Texture).height;
 		DrawPlacarLeft(beachBallSmallHeight);
 		DrawPlacarRight(beachBallSmallHeight);
 		// The human plays on the right in single player, so a right-side lead is a win. A tie
@@ -428,8 +426,6 @@ public class Lod2 : MonoBehaviour{
 		GUI.Label(rectPlacarRed, String.Empty + ball.playerRight.points, stylePlacarLabel);
 	}
 	public virtual void DrawScreenInGame(){
-		Rect rectPlacarBlue = GetPlacarBlueRect(10);
-		Rect rectPlacarRed = GetPlacarRedRect(10);
 		DrawPlacarLeft(10);
 		DrawPlacarRight(10);
 		int fireBallWidth = (styleFireBall.normal.background as Texture).width;
@@ -439,17 +435,17 @@ public class Lod2 : MonoBehaviour{
 		// more, nothing is drawn. The icons stack leftward from the right edge at half-width
 		// spacing. Example: width 40, screen 800, fireCount 2 gives 3 icons at x = 680, 700 and
 		// 720.
-		for (int i = 0; i < 5 - ball.playerRight.fireCount; i++){
+		for (int i = 0; i < Player.MAX_FIRES - ball.playerRight.fireCount; i++){
 			// Integer math: solidColums * fireBallWidth is computed first and then halved, so with
 			// an odd width the halving drops the remainder.
-			int solidColums = 5 - ball.playerRight.fireCount - i - 1;
+			int solidColums = Player.MAX_FIRES - ball.playerRight.fireCount - i - 1;
 			Rect rectFireBallRed = new Rect(spaceDisponivel - solidColums * fireBallWidth / 2 - fireBallWidth, Screen.height - 10 - fireBallHeight, fireBallWidth, fireBallHeight);
 			GUI.Box(rectFireBallRed, String.Empty, styleFireBall);
 		}
 		// Blue counters appear only in two-player mode. In single player the left side is the AI.
 		if (!inteligenceON){
-			for (int j = 0; j < 5 - ball.playerLeft.fireCount; j++){
-				int solidColums = 5 - ball.playerLeft.fireCount - j - 1;
+			for (int j = 0; j < Player.MAX_FIRES - ball.playerLeft.fireCount; j++){
+				int solidColums = Player.MAX_FIRES - ball.playerLeft.fireCount - j - 1;
 				// The negative width makes the rect extend leftward from x, so the icon is drawn
 				// mirrored. Example: width 40 and solidColums 2 give x = 120, and the icon covers
 				// 80 to 120.
@@ -498,14 +494,14 @@ public class Lod2 : MonoBehaviour{
 		}
 		else{
 			for (int i = 0; i < Rank.rankArray.length; i++){
-				object rank = Rank.rankArray[i];
+				Rank rank = (Rank)Rank.rankArray[i];
 				GUILayout.BeginHorizontal();
 				// Ranks are shown starting from 1.
 				GUILayout.Label(String.Empty + (i + 1), styleRankingScrollLabel, GUILayout.Width(30));
 				GUILayout.FlexibleSpace();
-				GUILayout.Label(String.Empty + UnityRuntimeServices.GetProperty(rank, "name"), styleRankingScrollLabel, GUILayout.Width(250));
+				GUILayout.Label(rank.name, styleRankingScrollLabel, GUILayout.Width(250));
 				GUILayout.FlexibleSpace();
-				GUILayout.Label(String.Empty + UnityRuntimeServices.GetProperty(rank, "playerPoints") + "x" + UnityRuntimeServices.GetProperty(rank, "aiPoints"), styleRankingScrollLabel, GUILayout.Width(75));
+				GUILayout.Label(String.Empty + rank.playerPoints + "x" + rank.aiPoints, styleRankingScrollLabel, GUILayout.Width(75));
 				GUILayout.EndHorizontal();
 			}
 		}
