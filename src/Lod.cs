@@ -1,7 +1,4 @@
-using Boo.Lang.Runtime;
-
 using System;
-using Boo.Lang;
 using UnityEngine;
 using UnityScript.Lang;
 

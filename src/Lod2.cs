@@ -1,6 +1,4 @@
 using System;
-using System.Reflection;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 [Serializable]

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang;
 
 /// <summary>
 /// Maps keys onto a Player: W/A/S/D on the left side, the arrow keys on the right.

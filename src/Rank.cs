@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityScript.Lang;
 using System.Collections;
-using Boo.Lang;
 
 /// <summary>
 /// One ranking entry; the static fields hold the shared ranking, which is kept once a request for it

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Eases the camera toward a fixed offset from the target and turns it to face the target each
