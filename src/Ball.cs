@@ -80,23 +80,21 @@ public class Ball : MonoBehaviour {
         // CONSTRAINS POSITION
         if (currentPlayerSide == 1) {
             if (transform.position.x < sphere.radius) {
-                float y = sphere.radius;
-                Vector3 x = transform.position;
+                Vector3 position = transform.position;
                 
-                x.x = y;
+                position.x = sphere.radius;
                 
-                transform.position = x;
+                transform.position = position;
             }
         }
 
         if (currentPlayerSide == -1) {
             if (transform.position.x > -sphere.radius) {
-                float y = -sphere.radius;
-                Vector3 x = transform.position;
+                Vector3 position = transform.position;
                 
-                x.x = y;
+                position.x = -sphere.radius;
                 
-                transform.position = x;
+                transform.position = position;
             }
         }
     }

@@ -12,7 +12,7 @@ public class OnClickCameraGoesTo : MonoBehaviour
     public virtual void OnMouseDown()
     {
         // A missing newTarget leaves the camera on its current target rather than clearing it.
-        if (newTarget) smoothFollow.target = newTarget.transform as UnityEngine.Transform;
+        if (newTarget) smoothFollow.target = newTarget.transform;
     }
     public virtual void Main()
     {

@@ -22,10 +22,10 @@ public class PlayerInputKeyBoard : MonoBehaviour
         {
             case PlayerSide.LEFT:
             {
-                player.keyL = UnityEngine.Input.GetKey(((UnityEngine.KeyCode)UnityEngine.KeyCode.A));
-                player.keyR = UnityEngine.Input.GetKey(((UnityEngine.KeyCode)UnityEngine.KeyCode.D));
-                player.keyU = UnityEngine.Input.GetKey(((UnityEngine.KeyCode)UnityEngine.KeyCode.W));
-                player.keyD = UnityEngine.Input.GetKey(((UnityEngine.KeyCode)UnityEngine.KeyCode.S));
+                player.keyL = UnityEngine.Input.GetKey(UnityEngine.KeyCode.A);
+                player.keyR = UnityEngine.Input.GetKey(UnityEngine.KeyCode.D);
+                player.keyU = UnityEngine.Input.GetKey(UnityEngine.KeyCode.W);
+                player.keyD = UnityEngine.Input.GetKey(UnityEngine.KeyCode.S);
                 break;
             }
             case PlayerSide.RIGHT:

@@ -19,12 +19,12 @@ public class SmoothFollow2 : MonoBehaviour
     {
         if (target)
         {
-            UnityEngine.Vector3 destination = ((UnityEngine.Vector3)((UnityEngine.Vector3)(target.position + distance)));
+            UnityEngine.Vector3 destination = target.position + distance;
             // The look direction comes from the current camera position, not the destination, so
             // the aim leads the move.
-            UnityEngine.Quaternion dest_rotation = UnityEngine.Quaternion.LookRotation(((UnityEngine.Vector3)((UnityEngine.Vector3)(target.position - this.transform.position))));
-            UnityEngine.Vector3 position = ((UnityEngine.Vector3)this.transform.position);
-            UnityEngine.Quaternion rotation = ((UnityEngine.Quaternion)this.transform.rotation);
+            UnityEngine.Quaternion dest_rotation = UnityEngine.Quaternion.LookRotation(target.position - this.transform.position);
+            UnityEngine.Vector3 position = this.transform.position;
+            UnityEngine.Quaternion rotation = this.transform.rotation;
             this.transform.rotation = UnityEngine.Quaternion.Slerp(rotation, dest_rotation, UnityEngine.Time.deltaTime * rotationDamping);
             // The blend factor is deltaTime times damping; at 60 fps with damping 3 it is about
             // 0.05 of the remaining gap per frame.

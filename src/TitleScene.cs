@@ -20,7 +20,7 @@ public class TitleScene : MonoBehaviour
         if (!(currentTime <= timeShowing))
         {
             UnityEngine.Application.LoadLevel(levelToLoad);
-            UnityEngine.Debug.Log("load(" + (levelToLoad + ")") as object);
+            UnityEngine.Debug.Log("load(" + levelToLoad + ")");
         }
     }
     public virtual void OnGUI()
