@@ -162,7 +162,7 @@ public class PlayerInputIA : MonoBehaviour
     /// <summary>
     /// Returns true when the player is NOT on the floor.
     /// </summary>
-    public virtual bool onFloor()
+    public virtual bool inAir()
     {
         return !player.onFloor;
     }
